@@ -311,14 +311,13 @@ public class GUIController : MonoBehaviour
 	/// </summary>
 	public void SoundSetting ()
 	{
-		if (sound) {
+		if (!sound) {
 			
 			audio.PlayOneShot (selectFX);
 			sound = false;
 			audio.enabled = false;
 			PlayerPrefs.SetString ("Sound", "OFF");
-		} 
-		if (!sound) {
+		} else {
 			
 			audio.PlayOneShot (selectFX);
 			
@@ -337,12 +336,11 @@ public class GUIController : MonoBehaviour
 	/// </summary>
 	public void MusicSetting ()
 	{
-		if (music) {
+		if (!music) {
 			audio.PlayOneShot (selectFX);
 			music = false;
 			PlayerPrefs.SetString ("Music", "OFF");
-		} 
-		if (!music) {
+		} else {
 			
 			audio.PlayOneShot (selectFX);
 			
@@ -364,11 +362,13 @@ public class GUIController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Clears all eleven LevelCleared flags, then reloads the current scene.
+	/// Clears all eleven LevelCleared flags and LevelCleared22, which the level select reads, then
+	/// reloads the current scene.
 	/// </summary>
 	public void Reset ()
 	{
 		audio.PlayOneShot (selectFX);
+		PlayerPrefs.SetInt ("LevelCleared22", 0);
 		PlayerPrefs.SetInt ("LevelCleared1_1", 0);
 		PlayerPrefs.SetInt ("LevelCleared2_1", 0);
 		PlayerPrefs.SetInt ("LevelCleared3_1", 0);

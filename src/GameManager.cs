@@ -205,6 +205,10 @@ public class GameManager : MonoBehaviour {
 		// paused periods and time spent on the menus.
 		levelTime = Time.time - levelStartTime;
 
+		// Escape, the phone's back key, opens the pause menu while the level is being played.
+		if (Input.GetKeyDown (KeyCode.Escape) && !infoStop && !pause && !gameOver && !levelClear) {
+			PauseGame ();
+		}
 
 		if (pause || gameOver || levelClear) {
 			if(!pauseMenuReached) {
@@ -220,8 +224,8 @@ public class GameManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The scale in force is kept so that ResumeGame can bring it back; this only holds if the game
-	/// is not already paused when this runs.
+	/// The scale in force is kept so that ResumeGame can bring it back; Update only calls this
+	/// while the game is not already paused.
 	/// </summary>
 	void PauseGame() {
 		initialTimeScale = Time.timeScale;

@@ -194,7 +194,10 @@ namespace UnityEngine
 		internal static void Remove (Object obj)
 		{
 			GameObject o = obj as GameObject;
-			if (o == null) {
+			if (!obj) {
+				return;
+			}
+			if (ReferenceEquals (o, null)) {
 				Component c = (Component)obj;
 				c.destroyed = true;
 				c.gameObject.components.Remove (c);
