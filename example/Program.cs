@@ -31,7 +31,7 @@ public static class Program
 		foreach (GameObject zombie in GameObject.FindGameObjectsWithTag ("zombiee")) {
 			// A head shot kills; the others take three body hits from the gun.
 			for (int i = 0; i < (shot % 2 == 0 ? 1 : 3); i++) {
-				zombie.GetComponent<JillPractice> ().GotHit (Hit (zombie, shot % 2 == 0 ? "Head" : "Body"), Bullet ("Player_Bullet_Gun"));
+				zombie.GetComponent<JillPractice> ().GotHit (Scenes.Hit (zombie, shot % 2 == 0 ? "Head" : "Body"), Scenes.Bullet ("Player_Bullet_Gun"));
 			}
 			Frames (10);
 			Console.WriteLine ("Kill: " + GameObject.Find ("Kill").GetComponent<Text> ().text);
@@ -83,18 +83,6 @@ public static class Program
 		Print ("Briefing");
 		Host.Press (KeyCode.Space);
 		Frames (2);
-	}
-
-	static RaycastHit Hit (GameObject zombie, string part)
-	{
-		return new RaycastHit { collider = zombie.transform.Find (part).GetComponent<Collider> (), distance = 40f };
-	}
-
-	static Collider Bullet (string tag)
-	{
-		GameObject bullet = new GameObject ("Bullet");
-		bullet.tag = tag;
-		return bullet.AddComponent<Collider> ();
 	}
 
 	// What the screen shows and the settings saved so far.

@@ -134,19 +134,35 @@ public static class Scenes
 	}
 
 	/// <summary>
-	/// A level: the player, its HUD, the manager object with GameManager, LevelInfo and
-	/// LevelConditionsInfinite, the canvases and the zombies. Returns the manager object.
+	/// A shot as Unity's raycast would report it: on the zombie's "Head" or "Body" collider.
 	/// </summary>
-	public static GameObject Level (int index)
+	public static RaycastHit Hit (GameObject zombie, string part)
 	{
-		GameObject player = Player ();
+		return new RaycastHit { collider = zombie.transform.Find (part).GetComponent<Collider> (), distance = 40f };
+	}
+
+	public static Collider Bullet (string tag)
+	{
+		GameObject bullet = new GameObject ("Bullet");
+		bullet.tag = tag;
+		return bullet.AddComponent<Collider> ();
+	}
+
+	/// <summary>
+	/// A level: the player, its HUD, the manager object with GameManager, LevelInfo and, in an
+	/// endless level, LevelConditionsInfinite, the canvases and the zombies. Returns the manager
+	/// object.
+	/// </summary>
+	public static GameObject Level (int index, bool infinite = true)
+	{
+		Player ();
 		Make ("FPSmain");
 		Make ("Kill").AddComponent<Text> ();
 
 		GameObject o = Make ("GameManager");
 		o.AddComponent<AudioSource> ();
 		GameManager manager = o.AddComponent<GameManager> ();
-		manager.isInfinite = true;
+		manager.isInfinite = infinite;
 		manager.pauseMenuSkin = Skin ();
 		manager.gamePlaySkin = Skin ();
 		manager.pauseDialogue = Texture ("pause dialogue");
@@ -156,20 +172,21 @@ public static class Scenes
 		LevelInfo info = o.AddComponent<LevelInfo> ();
 		info.gamePlaySkin = manager.gamePlaySkin;
 		info.levelInfoBox = Texture ("level info box");
-		LevelConditionsInfinite rules = o.AddComponent<LevelConditionsInfinite> ();
-		rules.mode = index <= 6 ? 4 : index <= 10 ? 3 : 5;
-		rules.TargetDeaths = targets [index];
-		rules.TargetHeadShots = targets [index];
-		rules.targetlevelTime = targets [index];
-		rules.gameplaySkin = manager.gamePlaySkin;
-		rules.deadTex = Texture ("zombies killed you");
-		rules.gameOverTex = Texture ("wasted");
-
 		GUIController controller = Controller ();
-		rules.pauseCanvas = Make ("MenuCanvas").AddComponent<Canvas> ();
 		controller.resumeCanvas = Make ("ResumeCanvas", null, false).AddComponent<Canvas> ();
-		rules.GUICanvas = Make ("GUICanvas", null, false).AddComponent<Canvas> ();
-		rules.gameEnd = Make ("GameOverCanvas", null, false).AddComponent<Canvas> ();
+		if (infinite) {
+			LevelConditionsInfinite rules = o.AddComponent<LevelConditionsInfinite> ();
+			rules.mode = index <= 6 ? 4 : index <= 10 ? 3 : 5;
+			rules.TargetDeaths = targets [index];
+			rules.TargetHeadShots = targets [index];
+			rules.targetlevelTime = targets [index];
+			rules.gameplaySkin = manager.gamePlaySkin;
+			rules.deadTex = Texture ("zombies killed you");
+			rules.gameOverTex = Texture ("wasted");
+			rules.pauseCanvas = Make ("MenuCanvas").AddComponent<Canvas> ();
+			rules.GUICanvas = Make ("GUICanvas", null, false).AddComponent<Canvas> ();
+			rules.gameEnd = Make ("GameOverCanvas", null, false).AddComponent<Canvas> ();
+		}
 
 		if (index <= 5) {
 			for (int i = 0; i < targets [index]; i++) {
