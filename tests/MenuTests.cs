@@ -105,11 +105,9 @@ public class MenuTests
 	[Fact]
 	public void Job5_ClearedLevelsAreUnlocked ()
 	{
-		Host.Reset ();
-		Scenes.Register ();
+		Reset ();
 		PlayerPrefs.SetInt ("LevelCleared22", 3);
-		Host.Load (0);
-		Frames (1);
+		Open (0);
 		Menu ().StartGame ();
 		Assert.True (Active ("DesertNightButton"));
 		Assert.False (Active ("DesertNightLock"));
@@ -120,11 +118,9 @@ public class MenuTests
 	[Fact]
 	public void Job6_ResetLocksTheLevelsAgain ()
 	{
-		Host.Reset ();
-		Scenes.Register ();
+		Reset ();
 		PlayerPrefs.SetInt ("LevelCleared22", 3);
-		Host.Load (0);
-		Frames (1);
+		Open (0);
 		Menu ().Reset ();
 		Frames (2);
 		Menu ().StartGame ();

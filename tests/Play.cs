@@ -12,16 +12,47 @@ public static class Play
 {
 	public const float step = 0.05f;
 
-	// Loads that scene of the build list, with any scene replaced by the given builders.
-	public static void Load (int index, params (int, Action)[] replaced)
+	// A new session on the build list, with any scene replaced by the given builders.
+	public static void Reset (params (int, Action)[] replaced)
 	{
 		Host.Reset ();
 		Scenes.Register ();
 		foreach ((int scene, Action build) in replaced) {
 			Host.AddScene (Scenes.names [scene], build);
 		}
+	}
+
+	public static void Open (int index)
+	{
 		Host.Load (index);
 		Host.Frame (step);
+	}
+
+	public static void Load (int index, params (int, Action)[] replaced)
+	{
+		Reset (replaced);
+		Open (index);
+	}
+
+	// At that build index, the content of another level with Level_1_Conditions for its rules.
+	public static (int, Action) Level1 (int index, int content = 2)
+	{
+		return (index, () => {
+			Level_1_Conditions rules = Scenes.Level (content, false).AddComponent<Level_1_Conditions> ();
+			rules.isZombie = true;
+			rules.alarmTriggeringEnemies = new MarineTroopHitDownToRun[0];
+			rules.deadTex = Scenes.Texture ("zombies killed you");
+			rules.gameOverTex = Scenes.Texture ("wasted");
+		});
+	}
+
+	// Shoots every zombie in the head and waits until they are gone.
+	public static void KillAll (string tag = "Zombie")
+	{
+		foreach (GameObject zombie in GameObject.FindGameObjectsWithTag (tag)) {
+			Shoot (zombie, "Head");
+		}
+		Seconds (3.5f);
 	}
 
 	public static void Frames (int count)
