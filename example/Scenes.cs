@@ -126,7 +126,7 @@ public static class Scenes
 			jill.patrolPoint1 = Make ("PatrolPoint1");
 			jill.patrolPoint2 = Make ("PatrolPoint2");
 			jill.patrolPoint1.transform.position = zombie.transform.position;
-			jill.patrolPoint2.transform.position = zombie.transform.position + new Vector3 (20f, 0f, 0f);
+			jill.patrolPoint2.transform.position = zombie.transform.position + new Vector3 (40f, 0f, 0f);
 		} else {
 			zombie.AddComponent<ZombieeManager> ().enemy = zombie;
 		}
@@ -190,7 +190,9 @@ public static class Scenes
 
 		if (index <= 5) {
 			for (int i = 0; i < targets [index]; i++) {
-				Zombie (Make ("Zombie" + i), index == 1).transform.position = new Vector3 (i * 4f - 10f, 0f, 40f + i * 5f);
+				GameObject zombie = Make ("Zombie" + i);
+				zombie.transform.position = new Vector3 (i * 4f - 10f, 0f, 40f + i * 5f);
+				Zombie (zombie, index == 1);
 			}
 		} else {
 			string[] spawnPoints = { "JillSpawnPoint", "WhiteClownSpawnPoint", "GirlScoutSpawnPoint", "SurvivorSpawnPoint", "PrisnorSpawnPoint" };

@@ -34,6 +34,14 @@ public static class Play
 		Open (index);
 	}
 
+	// A scene of its own after the build list.
+	public static void Custom (Action build)
+	{
+		Reset ();
+		Host.AddScene ("Custom", build);
+		Open (Scenes.names.Length);
+	}
+
 	// At that build index, the content of another level with Level_1_Conditions for its rules.
 	public static (int, Action) Level1 (int index, int content = 2)
 	{
