@@ -85,6 +85,30 @@ public class LevelTests
 		Assert.True (Get<AudioListener> ("Camera").enabled);
 	}
 
+	// A menu that GameManager opened: N, then Y, replays; M, then Y, goes to the main menu; U
+	// backs out of either.
+	static void Confirm (System.Action open)
+	{
+		open ();
+		Press (KeyCode.M);
+		Frames (1);
+		Assert.True (Shows ("ARE YOU SURE ?"));
+		Press (KeyCode.U);
+		Frames (1);
+		Assert.False (Shows ("ARE YOU SURE ?"));
+		GameObject before = GameObject.Find ("GameManager");
+		Press (KeyCode.N);
+		Press (KeyCode.Y);
+		Assert.False (before);
+		Assert.Equal (2, Application.loadedLevel);
+
+		Brief ();
+		open ();
+		Press (KeyCode.M);
+		Press (KeyCode.Y);
+		Assert.Equal (0, Application.loadedLevel);
+	}
+
 	[Fact]
 	public void Job12_EscapeOpensThePauseMenu ()
 	{
@@ -98,26 +122,8 @@ public class LevelTests
 		Assert.True (Shows ("pause dialogue"));
 		Press (KeyCode.B);
 		Assert.Equal (1f, Time.timeScale);
-		Assert.True (Get<FPSInputController> ("Player").blockInput == false);
-
-		Press (KeyCode.Escape);
-		Press (KeyCode.N);
-		Frames (1);
-		Assert.True (Shows ("ARE YOU SURE ?"));
-		Press (KeyCode.U);
-		Frames (1);
-		Assert.False (Shows ("ARE YOU SURE ?"));
-		GameObject before = GameObject.Find ("GameManager");
-		Press (KeyCode.N);
-		Press (KeyCode.Y);
-		Assert.False (before);
-		Assert.Equal (2, Application.loadedLevel);
-
-		Brief ();
-		Press (KeyCode.Escape);
-		Press (KeyCode.M);
-		Press (KeyCode.Y);
-		Assert.Equal (0, Application.loadedLevel);
+		Assert.False (Get<FPSInputController> ("Player").blockInput);
+		Confirm (() => Press (KeyCode.Escape));
 	}
 
 	[Fact]
@@ -125,29 +131,12 @@ public class LevelTests
 	{
 		Load (2, Level1 (2));
 		Brief ();
-		Get<PlayerManager> ("Player").zombieeHitDamage = 100;
-		Get<PlayerManager> ("Player").GotHurt (true);
-		Seconds (4.5f);
-		Assert.True (Shows ("game over dialogue"));
-		Press (KeyCode.M);
-		Frames (1);
-		Assert.True (Shows ("ARE YOU SURE ?"));
-		Press (KeyCode.U);
-		Frames (1);
-		Assert.False (Shows ("ARE YOU SURE ?"));
-		GameObject before = GameObject.Find ("GameManager");
-		Press (KeyCode.N);
-		Press (KeyCode.Y);
-		Assert.False (before);
-		Assert.Equal (2, Application.loadedLevel);
-
-		Brief ();
-		Get<PlayerManager> ("Player").zombieeHitDamage = 100;
-		Get<PlayerManager> ("Player").GotHurt (true);
-		Seconds (4.5f);
-		Press (KeyCode.M);
-		Press (KeyCode.Y);
-		Assert.Equal (0, Application.loadedLevel);
+		Confirm (() => {
+			Get<PlayerManager> ("Player").zombieeHitDamage = 100;
+			Get<PlayerManager> ("Player").GotHurt (true);
+			Seconds (4.5f);
+			Assert.True (Shows ("game over dialogue"));
+		});
 	}
 
 	[Fact]

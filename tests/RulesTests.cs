@@ -61,6 +61,16 @@ public class RulesTests
 		return GameObject.Find ("Enemy" + enemy).GetComponentInChildren<MarineTroopHitDownToRun> ();
 	}
 
+	// Lets the zombies reach the player, each attack deadly.
+	static void ZombiesKillThePlayer ()
+	{
+		Get<PlayerManager> ("Player").zombieeHitDamage = 100;
+		while (Get<PlayerManager> ("Player").playerHealth > 0 && Time.time < 30f) {
+			Frames (1);
+		}
+		Frames (1);
+	}
+
 	static void EmptyGuns ()
 	{
 		Get<PlayerManager> ("Player").m24_Gun_Empty = true;
@@ -107,11 +117,7 @@ public class RulesTests
 	{
 		Load (1, Level1 (1));
 		Brief ();
-		Get<PlayerManager> ("Player").zombieeHitDamage = 100;
-		while (Get<PlayerManager> ("Player").playerHealth > 0 && Time.time < 30f) {
-			Frames (1);
-		}
-		Frames (1);
+		ZombiesKillThePlayer ();
 		Assert.True (Shows ("zombies killed you"));
 		Assert.Equal (0.5f, Time.timeScale);
 		Seconds (4.1f);
@@ -237,11 +243,7 @@ public class RulesTests
 	{
 		Load (2);
 		Brief ();
-		Get<PlayerManager> ("Player").zombieeHitDamage = 100;
-		while (Get<PlayerManager> ("Player").playerHealth > 0 && Time.time < 30f) {
-			Frames (1);
-		}
-		Frames (1);
+		ZombiesKillThePlayer ();
 		Assert.True (Shows ("zombies killed you"));
 		Seconds (2.1f);
 		Assert.True (Shows ("wasted"));
