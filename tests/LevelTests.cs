@@ -168,6 +168,24 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void ClearBonusNeverGoesNegativeAndTheAimTimeOnlyGrows ()
+	{
+		Load (1, Level1 (1));
+		Brief ();
+		Get<PlayerManager> ("Player").zombieeHitDamage = 0;
+		Seconds (100f);
+		KillAll ();
+		Assert.Equal (60f, PlayerPrefs.GetFloat ("Level2SteadyAimTime"));
+
+		Reset (Level1 (1));
+		PlayerPrefs.SetFloat ("Level2SteadyAimTime", 500f);
+		Open (1);
+		Brief ();
+		KillAll ();
+		Assert.Equal (500f, PlayerPrefs.GetFloat ("Level2SteadyAimTime"));
+	}
+
+	[Fact]
 	public void Job15_TimerShowsOnLevel3WhenNotEndless ()
 	{
 		Load (3, (3, () => Scenes.Level (3, false)));
