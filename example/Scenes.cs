@@ -62,7 +62,6 @@ public static class Scenes
 	public static void Menu ()
 	{
 		GUIController controller = Controller ();
-		controller.MoreUrl = "https://play.google.com/store/apps/dev?id=DEVELOPER_ID";
 		controller.startcanvas = Make ("StartCanvas").AddComponent<Canvas> ();
 		controller.playCanvas = Make ("PlayCanvas").AddComponent<Canvas> ();
 		controller.settingsCanvas = Make ("SettingsCanvas", null, false);

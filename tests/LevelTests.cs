@@ -122,6 +122,12 @@ public class LevelTests
 		Assert.True (Shows ("pause dialogue"));
 		Press (KeyCode.B);
 		Assert.Equal (1f, Time.timeScale);
+		// Once the menu has slid in, a touch on its first button resumes too.
+		Press (KeyCode.Escape);
+		Frames (15);
+		Host.Click (Screen.width * 0.75f, Screen.height * 0.37f);
+		Frames (1);
+		Assert.Equal (1f, Time.timeScale);
 		Assert.False (Get<FPSInputController> ("Player").blockInput);
 		Confirm (() => Press (KeyCode.Escape));
 	}

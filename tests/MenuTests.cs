@@ -93,7 +93,7 @@ public class MenuTests
 
 		Load (0);
 		Menu ().MoreApps ();
-		Assert.Equal (Menu ().MoreUrl, Host.openedUrl);
+		Assert.Equal ("https://play.google.com/store/apps/dev?id=DEVELOPER_ID", Host.openedUrl);
 		Menu ().audio.lastShot = null;
 		Menu ().Rate ();
 		Assert.Same (Menu ().selectFX, Menu ().audio.lastShot);

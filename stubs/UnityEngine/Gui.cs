@@ -37,9 +37,7 @@ namespace UnityEngine
 
 	public enum ScaleMode
 	{
-		StretchToFill,
-		ScaleAndCrop,
-		ScaleToFit
+		StretchToFill
 	}
 
 	public class GUIStyle

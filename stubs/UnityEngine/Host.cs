@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -254,7 +255,7 @@ namespace UnityEngine
 			GameObject copy = CopyTree (original, map);
 			foreach (Object c in map.Values) {
 				for (Type t = c.GetType (); t != typeof(Component) && t != typeof(GameObject); t = t.BaseType) {
-					foreach (System.Reflection.FieldInfo f in t.GetFields (System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly)) {
+					foreach (FieldInfo f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 						Object value = f.GetValue (c) as Object;
 						if (!ReferenceEquals (value, null) && map.ContainsKey (value)) {
 							f.SetValue (c, map [value]);
