@@ -73,8 +73,8 @@ public class GUIController : MonoBehaviour
 
 	void Update ()
 	{
-		// GetKey is true on every frame the key is held, so PauseGame runs each of those frames.
-		if (Input.GetKey (KeyCode.P)) {
+		// GetKeyDown is true only on the frame the key goes down, so one press pauses once.
+		if (Input.GetKeyDown (KeyCode.P)) {
 			PauseGame ();
 		}
 		

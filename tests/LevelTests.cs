@@ -12,6 +12,9 @@ public class LevelTests
 	{
 		Load (1);
 		Brief ();
+		// A press held over three frames pauses once, so R brings back the speed before it.
+		Press (KeyCode.P);
+		Press (KeyCode.P);
 		Press (KeyCode.P);
 		Assert.Equal (0f, Time.timeScale);
 		Assert.False (Get<FPSInputController> ("Player").enabled);

@@ -134,7 +134,8 @@ public class MenuTests
 	{
 		Load (0);
 		Assert.False (Active ("ADs"));
-		Press (KeyCode.Space);
+		// P also makes the menu's GUIController pause, which finds no player there.
+		Press (KeyCode.P);
 		Assert.True (Active ("ADs"));
 		Assert.False (Active ("DB"));
 	}

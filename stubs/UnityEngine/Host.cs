@@ -25,6 +25,7 @@ namespace UnityEngine
 		static readonly List<Action> builders = new List<Action> ();
 		static readonly List<Timer> timers = new List<Timer> ();
 		static readonly List<KeyCode> pressed = new List<KeyCode> ();
+		static readonly HashSet<KeyCode> lastHeld = new HashSet<KeyCode> ();
 		static bool loading;
 		static int frame;
 		internal static int pendingLevel = -1;
@@ -76,7 +77,7 @@ namespace UnityEngine
 			}
 		}
 
-		// Keys pressed (and held) during the next frame.
+		// Keys pressed during the next frame; a key pressed on consecutive frames is held.
 		public static void Press (params KeyCode[] keys)
 		{
 			pressed.AddRange (keys);
@@ -95,18 +96,22 @@ namespace UnityEngine
 			frame++;
 			Input.held.Clear ();
 			Input.held.UnionWith (pressed);
+			Input.down.Clear ();
+			Input.down.UnionWith (Input.held.Except (lastHeld));
+			lastHeld.Clear ();
+			lastHeld.UnionWith (Input.held);
 			pressed.Clear ();
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
 			foreach (MonoBehaviour m in Behaviours ()) {
 				if (Running (m) && !m.started) {
 					m.started = true;
-					m.Call ("Start");
+					Guard (() => m.Call ("Start"));
 				}
 			}
 			foreach (MonoBehaviour m in Behaviours ()) {
 				if (Running (m) && m.started) {
-					m.Call ("Update");
+					Guard (() => m.Call ("Update"));
 				}
 			}
 			foreach (GameObject o in objects.ToArray ()) {
@@ -119,11 +124,12 @@ namespace UnityEngine
 			screen.Clear ();
 			foreach (MonoBehaviour m in Behaviours ()) {
 				if (Running (m) && m.started) {
-					m.Call ("OnGUI");
+					Guard (() => m.Call ("OnGUI"));
 				}
 			}
 			RunTimers ();
 			Input.held.Clear ();
+			Input.down.Clear ();
 			click = null;
 			if (pendingLevel >= 0) {
 				Load (pendingLevel);
@@ -147,6 +153,7 @@ namespace UnityEngine
 			sceneNames.Clear ();
 			builders.Clear ();
 			timers.Clear ();
+			lastHeld.Clear ();
 			screen.Clear ();
 			log.Clear ();
 			PlayerPrefs.values.Clear ();
@@ -222,7 +229,9 @@ namespace UnityEngine
 
 		internal static void Resume (MonoBehaviour owner, IEnumerator routine)
 		{
-			if (routine.MoveNext ()) {
+			bool more = false;
+			Guard (() => more = routine.MoveNext ());
+			if (more) {
 				WaitForSeconds wait = routine.Current as WaitForSeconds;
 				Schedule (wait == null ? 0f : wait.seconds, owner, true, () => Resume (owner, routine));
 			}
@@ -243,7 +252,18 @@ namespace UnityEngine
 					next.due += next.repeat;
 					timers.Add (next);
 				}
-				next.run ();
+				Guard (next.run);
+			}
+		}
+
+		// As Unity does, an exception thrown by a script is written to the log and the frame goes
+		// on with the next script.
+		static void Guard (Action run)
+		{
+			try {
+				run ();
+			} catch (Exception e) {
+				Debug.Log (e.GetType ().Name + ": " + e.Message);
 			}
 		}
 

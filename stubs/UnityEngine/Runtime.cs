@@ -32,16 +32,18 @@ namespace UnityEngine
 	public static class Input
 	{
 		internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode> ();
+		internal static readonly HashSet<KeyCode> down = new HashSet<KeyCode> ();
 
-		// A key the host presses is down and held for that one frame.
+		// True on each frame the host presses the key.
 		public static bool GetKey (KeyCode key)
 		{
 			return held.Contains (key);
 		}
 
+		// True only on the first of the consecutive frames the key is pressed.
 		public static bool GetKeyDown (KeyCode key)
 		{
-			return held.Contains (key);
+			return down.Contains (key);
 		}
 
 		public static bool anyKey {
