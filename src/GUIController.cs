@@ -86,8 +86,11 @@ public class GUIController : MonoBehaviour
 
 	public void PauseGame ()
 	{
-		// Kept so ResumeGame can restore the speed the game had before pausing.
-		initialTimeScale = Time.timeScale;
+		// Kept so ResumeGame can restore the speed the game had before pausing; a second pause
+		// while the resume canvas is up keeps the speed kept by the first.
+		if (!resumeCanvas.gameObject.activeSelf) {
+			initialTimeScale = Time.timeScale;
+		}
 		GameObject.Find ("Player").GetComponent<FPSInputController> ().enabled = false; 
 		// With the fixed step also at zero, physics stops along with time.
 		Time.timeScale = 0.0f; 

@@ -156,9 +156,11 @@ public class GameManager : MonoBehaviour {
 			}
 
 			PlayerPrefs.SetInt ("UnlockedLevel", 2);
-			// The floored time is written on every clear, not just when it beats the saved value,
-			// so a slower run replaces a faster one.
-			PlayerPrefs.SetInt ("minTime_1", Mathf.FloorToInt(levelTime));
+			// The floored time is written only when it beats the saved value, so a slower run
+			// keeps the faster one. An unset key reads as 0, so the first clear always writes.
+			if(PlayerPrefs.GetInt("minTime_1") == 0 || Mathf.FloorToInt(levelTime) < PlayerPrefs.GetInt("minTime_1")) {
+				PlayerPrefs.SetInt ("minTime_1", Mathf.FloorToInt(levelTime));
+			}
 
 			// The unused part of the target time becomes a bonus: a target of 90 and a clear at 70
 			// seconds gives 20, and any clear slower than the target gives 0, never a negative.
@@ -178,7 +180,9 @@ public class GameManager : MonoBehaviour {
 			}
 
 			PlayerPrefs.SetInt ("UnlockedLevel", 3);
-			PlayerPrefs.SetInt ("minTime_2", Mathf.FloorToInt(levelTime));
+			if(PlayerPrefs.GetInt("minTime_2") == 0 || Mathf.FloorToInt(levelTime) < PlayerPrefs.GetInt("minTime_2")) {
+				PlayerPrefs.SetInt ("minTime_2", Mathf.FloorToInt(levelTime));
+			}
 
 			nextSteadyTime = nextSteadyTime - levelTime;
 			if(nextSteadyTime <= 0) {
@@ -190,7 +194,9 @@ public class GameManager : MonoBehaviour {
 		}
 		else {
 			// Any level number other than 1 or 2 is recorded under the level 3 key.
-			PlayerPrefs.SetInt ("minTime_3", Mathf.FloorToInt(levelTime));
+			if(PlayerPrefs.GetInt("minTime_3") == 0 || Mathf.FloorToInt(levelTime) < PlayerPrefs.GetInt("minTime_3")) {
+				PlayerPrefs.SetInt ("minTime_3", Mathf.FloorToInt(levelTime));
+			}
 		}
 		player.GetComponent<FPSInputController>().blockInput = true;
 		audio.PlayOneShot (dialogueMoveFX);

@@ -52,9 +52,9 @@ public class JillPractice : MonoBehaviour
 	public void GotHit (RaycastHit hit, Collider bullet)
 	{
 		target = hit;
-		// Only hits whose root is tagged "zombiee" count; the tag on the hit collider picks body
-		// or head.
-		if (target.transform.root.tag == "zombiee") {
+		// Only hits on a living zombie whose root is tagged "zombiee" count; the tag on the hit
+		// collider picks body or head.
+		if (target.transform.root.tag == "zombiee" && !isdead) {
 			switch (hit.collider.tag) {
 			case "Body":
 				anim.SetBool ("Hit", true);
@@ -82,11 +82,11 @@ public class JillPractice : MonoBehaviour
 			
 		}
 		
-		// The clamp lets death be detected by an equality test against zero.
+		// The clamp lets death be detected by an equality test against zero; a zombie dies once.
 		if (health <= 0) {
 			health = 0;				
 		} 
-		if (health == 0) {
+		if (health == 0 && !isdead) {
 			isdead = true;				
 			ZombieeDeath ();
 		}

@@ -69,8 +69,8 @@ public class LevelConditionsInfinite : MonoBehaviour {
 	void Update ()
     {
         time += Time.deltaTime; // Timer for keeping track
-        // Mode 3 counts headshots, 4 kills and 5 survival time. result keeps LevelClear to one
-        // run, and a target of 0 clears on the first frame.
+        // Mode 3 counts headshots, 4 kills and 5 survival time, which the player's death ends.
+        // result keeps LevelClear to one run, and a target of 0 clears on the first frame.
         if (mode == 3 && !result && HeadShots >= TargetHeadShots) // For headshots mode to check the condition and clear the level
         {
             LevelClear();
@@ -86,7 +86,7 @@ public class LevelConditionsInfinite : MonoBehaviour {
 
         }
 
-        if (mode == 5 && !result && time >= targetlevelTime) // For Survival mode to check the conditon and clear the level 
+        if (mode == 5 && !result && !gameOver && time >= targetlevelTime) // For Survival mode to check the conditon and clear the level 
         {
             LevelClear();
             result = true; // LEVEL CLEARED

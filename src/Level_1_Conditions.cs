@@ -177,6 +177,7 @@ public class Level_1_Conditions : MonoBehaviour {
 			if(alarmTriggeringEnemies[i] && alarmTriggeringEnemies[i].enabled)
 			{	// if enemy is executing then exec alarm
 				AlarmTriggered();
+				break;
 			}
 		}
 	}

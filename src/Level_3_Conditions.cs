@@ -193,8 +193,10 @@ public class Level_3_Conditions : MonoBehaviour {
 		if( c == 0 ){
 			enemiesElim = true;
 			// gameOver is set before the win effects so that timeout, ammo and death cannot
-			// override a win during the 15 s celebration.
+			// override a win during the 15 s celebration; an empty-guns check already waiting is
+			// dropped, as the clear comes after the celebration.
 			gameOver = true;
+			CancelInvoke("FinalCheck");
 			levelClear = true;
 			audio.Stop();
 			for(int i = 0; i<sparkPoints.Length; i++)

@@ -175,6 +175,7 @@ public class Practice_Level_conditions : MonoBehaviour {
 			if(alarmTriggeringEnemies[i] && alarmTriggeringEnemies[i].enabled == true)
 			{
 				AlarmTriggered();
+				break;
 			}
 		}
 	}

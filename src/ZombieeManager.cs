@@ -68,7 +68,7 @@ public class ZombieeManager : MonoBehaviour {
             stop = false;
         }
 
-        if (isdead && distance > 12f) // If enmy is dead then it stops
+        if (isdead) // If enmy is dead then it stops
         {
             zoombie.Stop();
             zoombie.speed = 0f;
@@ -119,13 +119,13 @@ public class ZombieeManager : MonoBehaviour {
         anim.SetFloat("valy", 0f);
     }
     /// <summary>
-    /// Acts only when the hit object's root is tagged Zombie. Head hits kill outright, body hits
+    /// Acts only on a living zombie whose root is tagged Zombie. Head hits kill outright, body hits
     /// subtract by bullet tag, and other bullet tags do no damage.
     /// </summary>
     public void GotHit(RaycastHit hit, Collider bullet) // Checks when it gets hit which body point and determine the result as well
     {
         target = hit;
-        if (target.transform.root.tag == "Zombie")
+        if (target.transform.root.tag == "Zombie" && !isdead)
         {
             switch (hit.collider.tag) // Checks the tag so multiple enemyes can have multiple points to be hit.
             {
@@ -180,7 +180,7 @@ public class ZombieeManager : MonoBehaviour {
             health = 0; // No negative value
         }
 
-        if (health == 0) // If dead 
+        if (health == 0 && !isdead) // If dead 
         {
             isdead = true; // Dead equal to true
             ZombieeDeath(); // Calls dead wether its for killing them for a bounty or come the player.
@@ -250,7 +250,7 @@ public class ZombieeManager : MonoBehaviour {
             health = 0;
         }
 
-        if (health == 0)
+        if (health == 0 && !isdead)
         {
             isdead = true;
             ZombieeDeath();

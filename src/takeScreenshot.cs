@@ -11,8 +11,8 @@ public class takeScreenshot : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		// GetKey repeats every frame while held, so one press may save several numbered files.
-		if(Input.GetKey(KeyCode.F)) // Press F to take screenshot
+		// GetKeyDown is true only on the frame the key goes down, so one press saves one file.
+		if(Input.GetKeyDown(KeyCode.F)) // Press F to take screenshot
 		{	
 			i++;
 			Application.CaptureScreenshot("Screenshot"+i+".png", 2);

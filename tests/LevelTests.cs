@@ -24,6 +24,12 @@ public class LevelTests
 		Assert.Equal (1f, Time.timeScale);
 		Assert.True (Get<FPSInputController> ("Player").enabled);
 		Assert.False (Active ("ResumeCanvas"));
+		// So does a second press while paused.
+		Press (KeyCode.P);
+		Frames (1);
+		Press (KeyCode.P);
+		Press (KeyCode.R);
+		Assert.Equal (1f, Time.timeScale);
 	}
 
 	[Fact]

@@ -61,12 +61,14 @@ public class PlayerTests
 		Shoot (zombie, "Head");
 		Assert.Equal (0, zombie.GetComponent<ZombieeManager> ().health);
 		Assert.True (zombie.GetComponent<Animator> ().GetBool ("Death"));
+		Shoot (zombie, "Head");
 		Assert.Equal ("1/7", Get<UnityEngine.UI.Text> ("Kill").text);
 		Seconds (3f);
 		Assert.True (zombie);
 		Seconds (0.2f);
 		Assert.False (zombie);
 
+		GameObject.Find ("Zombie1").GetComponent<ZombieeManager> ().damage (100);
 		GameObject.Find ("Zombie1").GetComponent<ZombieeManager> ().damage (100);
 		Assert.Equal ("2/7", Get<UnityEngine.UI.Text> ("Kill").text);
 	}
@@ -119,6 +121,7 @@ public class PlayerTests
 		Shoot (zombie, "Body");
 		Shoot (zombie, "Body");
 		Assert.Null (Get<UnityEngine.UI.Text> ("Kill").text);
+		Shoot (zombie, "Body");
 		Shoot (zombie, "Body");
 		Assert.Equal ("1/5", Get<UnityEngine.UI.Text> ("Kill").text);
 		Seconds (3.2f);

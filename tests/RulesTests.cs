@@ -172,6 +172,18 @@ public class RulesTests
 		Assert.False (Shows ("Game Completed"));
 		Seconds (12f);
 		Assert.True (Shows ("Game Completed"));
+
+		// A win while the empty guns' six seconds run still celebrates first.
+		Load (3, Level3 ());
+		Brief ();
+		EmptyGuns ();
+		Frames (1);
+		Get<EnemyManager> ("Enemy0").dead = true;
+		Get<EnemyManager> ("Enemy1").dead = true;
+		Seconds (10f);
+		Assert.False (Shows ("Game Completed"));
+		Seconds (6f);
+		Assert.True (Shows ("Game Completed"));
 	}
 
 	[Fact]
@@ -236,6 +248,15 @@ public class RulesTests
 		Seconds (0.7f);
 		Assert.True (Active ("GUICanvas"));
 		Assert.Equal (11, PlayerPrefs.GetInt ("LevelCleared22"));
+
+		// Dead before the target time, the player does not clear it.
+		Open (12);
+		Brief ();
+		Get<PlayerManager> ("Player").zombieeHitDamage = 100;
+		Get<PlayerManager> ("Player").GotHurt (true);
+		Seconds (8f);
+		Assert.True (Active ("GameOverCanvas"));
+		Assert.False (Active ("GUICanvas"));
 	}
 
 	[Fact]

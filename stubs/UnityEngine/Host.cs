@@ -18,6 +18,7 @@ namespace UnityEngine
 			public Object owner;
 			public bool coroutine;
 			public Action run;
+			public string name;
 		}
 
 		internal static readonly List<GameObject> objects = new List<GameObject> ();
@@ -222,9 +223,14 @@ namespace UnityEngine
 		}
 
 		// Scaled time: nothing comes due while the time scale is 0.
-		internal static void Schedule (float delay, Object owner, bool coroutine, Action run, float repeat = 0f)
+		internal static void Schedule (float delay, Object owner, bool coroutine, Action run, float repeat = 0f, string name = null)
 		{
-			timers.Add (new Timer { due = Time.time + delay, owner = owner, coroutine = coroutine, run = run, repeat = repeat, frame = frame });
+			timers.Add (new Timer { due = Time.time + delay, owner = owner, coroutine = coroutine, run = run, repeat = repeat, frame = frame, name = name });
+		}
+
+		internal static void Cancel (Object owner, string name)
+		{
+			timers.RemoveAll (t => t.owner == owner && t.name == name);
 		}
 
 		internal static void Resume (MonoBehaviour owner, IEnumerator routine)
