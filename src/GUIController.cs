@@ -87,7 +87,7 @@ public class GUIController : MonoBehaviour
 	public void PauseGame ()
 	{
 		// Kept so ResumeGame can restore the speed the game had before pausing; a second pause
-		// while the resume canvas is up keeps the speed kept by the first.
+		// while the resume canvas is up leaves the first one's speed in place.
 		if (!resumeCanvas.gameObject.activeSelf) {
 			initialTimeScale = Time.timeScale;
 		}
