@@ -9,7 +9,7 @@ public class JillPractice : MonoBehaviour
 	public Animator anim;
 	private float zSpeed, distance1, distance2;
 	private bool walk;
-	private UnityEngine.NavMeshAgent zoombie;
+	private NavMeshAgent zoombie;
 
 	void Start ()
 	{

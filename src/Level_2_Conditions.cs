@@ -141,7 +141,7 @@ public class Level_2_Conditions : MonoBehaviour {
 						// Delays are keyed on the enemy's array position, not its queue slot:
 						// enemy i wakes after 5 + 3i seconds, e.g. i = 2 wakes at 11 s. Each call
 						// takes the earliest queued entry rather than a matching one.
-						Invoke("ActivateEnemy",5 + (float)i * 3f );
+						Invoke("ActivateEnemy",5 + i * 3f );
 						b+=1;
 					}
 				}

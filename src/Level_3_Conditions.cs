@@ -177,7 +177,7 @@ public class Level_3_Conditions : MonoBehaviour {
 					if(a!=i && enemy[i] && !enemy[i].GetComponent<EnemyManager>().dead)
 					{
 						index[b] = i;
-						Invoke("ActivateEnemy",5 + (float)i * 3f );
+						Invoke("ActivateEnemy",5 + i * 3f );
 						b+=1;
 					}
 				}

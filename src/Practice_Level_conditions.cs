@@ -6,15 +6,15 @@ using UnityEngine;
 /// </summary>
 public class Practice_Level_conditions : MonoBehaviour {
     public MarineTroopHitDownToRun[] alarmTriggeringEnemies;
-	public UnityEngine.Texture2D deadTex;
-	public UnityEngine.Texture2D gameOverTex;
+	public Texture2D deadTex;
+	public Texture2D gameOverTex;
     public AudioClip deadFX;
     public AudioClip alarmFX;
     public bool isZombie;
     private Color transparentColor;
     private Color normalColor;
-	private UnityEngine.GameObject[] enemy;
-	private UnityEngine.GameObject player;
+	private GameObject[] enemy;
+	private GameObject player;
 	private float deadTexSize;
 	private bool levelClear;
 	private bool check;

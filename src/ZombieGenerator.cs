@@ -24,7 +24,7 @@ public class ZombieGenerator : MonoBehaviour {
     /// </summary>
     void InstantiateEnemy() // Called to spawn the Enemyes.
     {
-        GameObject zombiee = (GameObject)Instantiate(enemy, transform.position, transform.rotation); // Prefab to be spawned and it coordinates
+        Instantiate(enemy, transform.position, transform.rotation); // Prefab to be spawned and it coordinates
         StartCoroutine("WaitForInstantiation"); // Enumerator to spawn them
     }
 
