@@ -9,12 +9,12 @@ public class JillPractice : MonoBehaviour
 	public Animator anim;
 	private float zSpeed, distance1, distance2;
 	private bool walk;
-	private NavMeshAgent zoombie;
+	private NavMeshAgent agent;
 
 	void Start ()
 	{
-		zoombie = GetComponent<NavMeshAgent> ();
-		zoombie.SetDestination (patrolPoint1.transform.position);
+		agent = GetComponent<NavMeshAgent> ();
+		agent.SetDestination (patrolPoint1.transform.position);
 		anim = gameObject.GetComponent<Animator> ();
 		isdead = false;
 		// Inspector values outside 10 to 100 for the gun or 5 to 50 for semi fall back to 40 and
@@ -25,7 +25,7 @@ public class JillPractice : MonoBehaviour
 		if (m24_SemiDamage > 50 || m24_SemiDamage < 5) {
 			m24_SemiDamage = 30;
 		}						
-		zSpeed = zoombie.speed;
+		zSpeed = agent.speed;
 		walk = true;
 	}
 	
@@ -38,14 +38,14 @@ public class JillPractice : MonoBehaviour
 		// Within 7.5 units of one patrol point, the zombie is sent to the other. If it is near
 		// both, the second check wins.
 		if (distance2 <= 7.5f) {
-			zoombie.SetDestination (patrolPoint1.transform.position);
+			agent.SetDestination (patrolPoint1.transform.position);
 		}	
 		if (distance1 <= 7.5f) {
-			zoombie.SetDestination (patrolPoint2.transform.position);
+			agent.SetDestination (patrolPoint2.transform.position);
 		}
 		if (isdead) {
-			zoombie.Stop ();
-			zoombie.speed = 0;
+			agent.Stop ();
+			agent.speed = 0;
 		}		
 	}
 	
@@ -113,7 +113,7 @@ public class JillPractice : MonoBehaviour
 	public void ZombieeHitFalse ()
 	{
 		anim.SetBool ("Hit", false);
-		zoombie.speed = zSpeed;
+		agent.speed = zSpeed;
 		walk = true;				
 	}
 

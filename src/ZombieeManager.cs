@@ -20,7 +20,7 @@ public class ZombieeManager : MonoBehaviour {
     bool stop;// If Zombiee stop
     public GameObject destination; // Which player the player should go(kind of a target
     public GameObject enemy; // Enemy object
-    NavMeshAgent zoombie; // The agent
+    NavMeshAgent agent; // The agent
     void Awake()
     {
         destination = GameObject.Find("Player"); 
@@ -29,10 +29,10 @@ public class ZombieeManager : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-        zoombie = GetComponent<NavMeshAgent>(); // gets the agent
+        agent = GetComponent<NavMeshAgent>(); // gets the agent
         // The destination is taken once from the player's position here and refreshed only in
         // ZombieeHitFalse.
-        zoombie.SetDestination(destination.transform.position); // sets its destination
+        agent.SetDestination(destination.transform.position); // sets its destination
         anim = gameObject.GetComponent<Animator>(); // Gets the animator
         isdead = false;
         // Values outside 10 to 100 fall back to 40, so 150 becomes 40.
@@ -47,7 +47,7 @@ public class ZombieeManager : MonoBehaviour {
         }
         
         zombieeHit = false;
-        zSpeed = zoombie.speed;
+        zSpeed = agent.speed;
         walk = true;
         stop = false;
     }
@@ -70,20 +70,20 @@ public class ZombieeManager : MonoBehaviour {
 
         if (isdead) // If enmy is dead then it stops
         {
-            zoombie.Stop();
-            zoombie.speed = 0f;
+            agent.Stop();
+            agent.speed = 0f;
         }
 
         if (anim.GetBool("Hit")) // When enemey is hit stops 
         {
-            zoombie.Stop();
-            zoombie.speed = 0f;
+            agent.Stop();
+            agent.speed = 0f;
         }
 
         // 12 units is the attack range. A zombie with Hit set does not stop here.
         if (distance <= 12f && !isdead && !anim.GetBool("Hit")) // Checks for conditions and stops
         {
-            zoombie.Stop();
+            agent.Stop();
             stop = true;
             walk = false;
         }
@@ -229,8 +229,8 @@ public class ZombieeManager : MonoBehaviour {
         anim.SetBool("Hit", false);
         // Restores the speed saved in Start, which hits and death set to 0, and re-targets the
         // player's current position.
-        zoombie.speed = zSpeed;
-        zoombie.SetDestination(destination.transform.position);
+        agent.speed = zSpeed;
+        agent.SetDestination(destination.transform.position);
         walk = true;
     }
 
