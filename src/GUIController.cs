@@ -464,13 +464,13 @@ public class GUIController : MonoBehaviour
 			// 512, y 648.
 			GUI.Label (new Rect (Screen.width * 0.4f, Screen.height * 0.9f, Screen.width * 0.6f, Screen.height * 0.15f), 
                 "Video not Available");
-			// OnGUI can run several times per frame, so several ReS calls may be queued; each one
-			// only clears the flag.
-			Invoke ("ReS", 0.9f);
+			// OnGUI can run several times per frame, so several HideNotAvailable calls may be queued;
+			// each one only clears the flag.
+			Invoke ("HideNotAvailable", 0.9f);
 		}
 	}
 
-	void ReS ()
+	void HideNotAvailable ()
 	{
 		notAvailable = false;
 	}

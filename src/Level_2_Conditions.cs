@@ -160,23 +160,23 @@ public class Level_2_Conditions : MonoBehaviour {
 	}
 	void ActivateEnemy(){
 		int i=0;
-		int al = 0;
-		// Takes the first slot that is not -1 and clears it after use. If none is found, al stays
+		int next = 0;
+		// Takes the first slot that is not -1 and clears it after use. If none is found, next stays
 		// 0 and the end-of-loop i equals index.Length.
 		for(i = 0; i<index.Length; i++)
 		{
 			if(index[i] != -1)
 			{
-				al = index[i];
+				next = index[i];
 				break;
 			}
 		}
-		if(enemy[al] && !enemy[al].GetComponent<EnemyManager>().dead)
+		if(enemy[next] && !enemy[next].GetComponent<EnemyManager>().dead)
 		{
 			// Patrol is switched off before hit-down is switched on, so the two behaviours never
 			// run together.
-			enemy[al].GetComponentInChildren<PatrolBehavior>().enabled = false;
-			enemy[al].GetComponentInChildren<MarineTroopHitDownToRun>().enabled = true;
+			enemy[next].GetComponentInChildren<PatrolBehavior>().enabled = false;
+			enemy[next].GetComponentInChildren<MarineTroopHitDownToRun>().enabled = true;
 		}
 		index[i] = -1;
 	}

@@ -221,19 +221,19 @@ public class Level_3_Conditions : MonoBehaviour {
 	}
 	void ActivateEnemy(){
 		int i=0;
-		int al = 0;
+		int next = 0;
 		for(i = 0; i<index.Length; i++)
 		{
 			if(index[i] != -1)
 			{
-				al = index[i];
+				next = index[i];
 				break;
 			}
 		}
-		if(enemy[al] && !enemy[al].GetComponent<EnemyManager>().dead)
+		if(enemy[next] && !enemy[next].GetComponent<EnemyManager>().dead)
 		{
-			enemy[al].GetComponentInChildren<PatrolBehavior>().enabled = false;
-			enemy[al].GetComponentInChildren<MarineTroopHitDownToRun>().enabled = true;
+			enemy[next].GetComponentInChildren<PatrolBehavior>().enabled = false;
+			enemy[next].GetComponentInChildren<MarineTroopHitDownToRun>().enabled = true;
 		}
 		index[i] = -1;
 	}

@@ -103,13 +103,13 @@ public class ZombieeManager : MonoBehaviour {
                 // GameObject.Find only sees active objects, so the player is hurt only while no
                 // active GUICanvas exists.
                 if (!GameObject.Find("GUICanvas")) // For other levels part of practice
-                    Invoke("gameENd", 6f);
+                    Invoke("GameEnd", 6f);
             }
 
             if (Application.loadedLevelName != "DesertDifficult")
             {
                 if (!GameObject.Find("GUICanvas")) // For other levels part of practice
-                Invoke("gameENd", 1.5f); // Simple game over
+                Invoke("GameEnd", 1.5f); // Simple game over
             }
         }
     }
@@ -188,7 +188,7 @@ public class ZombieeManager : MonoBehaviour {
 
     }
 
-    void gameENd() // Simple game ender
+    void GameEnd() // Simple game ender
     {
         zombieeHit = true;
         destination.GetComponent<PlayerManager>().GotHurt(zombieeHit);
