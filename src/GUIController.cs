@@ -464,8 +464,8 @@ public class GUIController : MonoBehaviour
 			// 512, y 648.
 			GUI.Label (new Rect (Screen.width * 0.4f, Screen.height * 0.9f, Screen.width * 0.6f, Screen.height * 0.15f), 
                 "Video not Available");
-			// OnGUI can run several times per frame, so several HideNotAvailable calls may be queued;
-			// each one only clears the flag.
+			// OnGUI can run several times per frame, so several HideNotAvailable calls may be
+			// queued; each one only clears the flag.
 			Invoke ("HideNotAvailable", 0.9f);
 		}
 	}

@@ -161,8 +161,8 @@ public class Level_2_Conditions : MonoBehaviour {
 	void ActivateEnemy(){
 		int i=0;
 		int next = 0;
-		// Takes the first slot that is not -1 and clears it after use. If none is found, next stays
-		// 0 and the end-of-loop i equals index.Length.
+		// Takes the first slot that is not -1 and clears it after use. If none is found, next
+		// stays 0 and the end-of-loop i equals index.Length.
 		for(i = 0; i<index.Length; i++)
 		{
 			if(index[i] != -1)
